@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using System.Runtime.Remoting.Metadata.W3cXsd2001;
+
+namespace MELREMEX.Obras.BluePrint.Core.Entidades.Servico
+{
+    /// <summary>
+    /// Generic wrapper for a response that holds a list in objetos. The list is null until it is
+    /// set.
+    /// </summary>
+    public class RetornoBasico<T>
+    {
+        public RetornoBasico()
+        {
+        }
+
+        public List<T> objetos { get; set; }
+    }
+}
