@@ -52,6 +52,8 @@ namespace MELREMEX.Obras.BluePrint
             var nomeArquivo = ProjetoController.ProcurarArquivo("Projeto de Integração *.iobr|*.iobr");
 
             ProjetoController.AbrirProjeto(nomeArquivo);
+            if (!ProjetoController.IsProjetoAberto)
+                return;
 
             var connection = new SQLiteConnection("Data Source=" + nomeArquivo);
 

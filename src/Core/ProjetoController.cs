@@ -188,11 +188,13 @@ namespace MELREMEX.Obras.BluePrint.Core
         /// </summary>
         public static void AbrirProjeto(string arquivo)
         {
-            // A missing file only shows a message and the code still goes on; SQLite creates an
-            // empty database at that path when the connection opens.
+            // A missing file (or a cancelled dialog's empty path) shows a message and opens
+            // nothing, since SQLite would create an empty database at that path.
             if (!File.Exists(arquivo))
-
+            {
                 MessageBox.Show("Arquivo não existe!", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
 
             FecharProjeto();
             connection = new SQLiteConnection("Data Source=" + arquivo);

@@ -1,5 +1,6 @@
 using MELREMEX.Obras.BluePrint.Core.Entidades.Servico;
-using MELREMEX.Obras.BluePrint.Core.ProjetoController;
+using MELREMEX.Obras.BluePrint.Core;
+using static MELREMEX.Obras.BluePrint.Core.ProjetoController;
 using MELREMEX.Obras.BluePrint.Forms.Base;
 using Newtonsoft.Json;
 using System;

@@ -1,7 +1,7 @@
 using MELREMEX.Obras.BluePrint.Core;
 using MELREMEX.Obras.BluePrint.Core.Entidades;
 using MELREMEX.Obras.BluePrint.Core.Entidades.Servico;
-using MELREMEX.Obras.BluePrint.Core.ProjetoController;
+using static MELREMEX.Obras.BluePrint.Core.ProjetoController;
 using MELREMEX.Obras.BluePrint.Forms.Base;
 using System;
 using System.Collections.Generic;

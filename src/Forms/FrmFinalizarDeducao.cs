@@ -1,5 +1,5 @@
 using MELREMEX.Obras.BluePrint.Core.Entidades.Servico;
-using MELREMEX.Obras.BluePrint.Core.ProjetoController;
+using MELREMEX.Obras.BluePrint.Core;
 using MELREMEX.Obras.BluePrint.Forms.Base;
 using System.Collections.Generic;
 using System.Net.Http;

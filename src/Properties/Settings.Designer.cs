@@ -12,5 +12,17 @@ namespace MELREMEX.Obras.BluePrint.Properties {
                 return defaultInstance;
             }
         }
+        
+        /// <summary>
+        /// Base address of the web service; App.config (the program's .exe.config) can point it elsewhere.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(global::MELREMEX.Obras.BluePrint.Core.ProjetoController.URL_BASE)]
+        public string UrlBase {
+            get {
+                return ((string)(this["UrlBase"]));
+            }
+        }
     }
 }
