@@ -352,6 +352,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
             // 
             this.cbxTipoCirculacao.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cbxTipoCirculacao.FormattingEnabled = true;
+            this.cbxTipoCirculacao.Items.AddRange(new object[] { "Entrada", "Saída" });
             this.cbxTipoCirculacao.Location = new System.Drawing.Point(194, 165);
             this.cbxTipoCirculacao.Name = "cbxTipoCirculacao";
             this.cbxTipoCirculacao.Size = new System.Drawing.Size(568, 21);
@@ -361,6 +362,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
             // 
             this.cbxTipoClassificacao.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cbxTipoClassificacao.FormattingEnabled = true;
+            this.cbxTipoClassificacao.Items.AddRange(new object[] { "Remessa", "Aquisição" });
             this.cbxTipoClassificacao.Location = new System.Drawing.Point(194, 192);
             this.cbxTipoClassificacao.Name = "cbxTipoClassificacao";
             this.cbxTipoClassificacao.Size = new System.Drawing.Size(568, 21);
@@ -370,6 +372,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
             // 
             this.cbxSituacao.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cbxSituacao.FormattingEnabled = true;
+            this.cbxSituacao.Items.AddRange(new object[] { "Recebida", "Finalizada", "Cancelada" });
             this.cbxSituacao.Location = new System.Drawing.Point(194, 219);
             this.cbxSituacao.Name = "cbxSituacao";
             this.cbxSituacao.Size = new System.Drawing.Size(568, 21);
