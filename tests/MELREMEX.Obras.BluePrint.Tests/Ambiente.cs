@@ -1,6 +1,7 @@
 using IssObrasStub;
 using MELREMEX.Obras.BluePrint.Core;
 using MELREMEX.Obras.BluePrint.Core.Entidades;
+using MELREMEX.Obras.BluePrint.Forms;
 using MELREMEX.Obras.BluePrint.Forms.Base;
 using MELREMEX.Obras.BluePrint.Properties;
 using System;
@@ -12,6 +13,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -66,6 +68,37 @@ namespace MELREMEX.Obras.BluePrint.Tests
             Settings.Default["UrlBase"] = ProjetoController.URL_BASE;
             ProjetoController.FecharProjeto();
             File.Delete(ArquivoProjeto);
+        }
+
+        /// <summary>
+        /// Sends an NF-e XML through FrmEnviarNFE and returns its reply tab. Call it inside NaTela.
+        /// </summary>
+        protected static string EnviarNota(string arquivo)
+        {
+            string retorno = null;
+            ComTela(new FrmEnviarNFE(), form =>
+            {
+                Controle<TextBox>(form, "TxtArquivoXml").Text = arquivo;
+                retorno = Enviar(form);
+            });
+            return retorno;
+        }
+
+        /// <summary>
+        /// Sends both test invoices and fetches their data through FrmDadosNFe, as a user does
+        /// before working with their products. Call it inside NaTela.
+        /// </summary>
+        protected static void ReceberNotas()
+        {
+            foreach (var arquivo in new[] { "nfe-remessa.xml", "nfe-aquisicao.xml" })
+            {
+                var codigo = Regex.Match(EnviarNota(Path.Combine(PastaDados, arquivo)), "PRC[0-9]+").Value;
+                ComTela(new FrmDadosNFe(), form =>
+                {
+                    Controle<ComboBox>(form, "cbxCodigoProcessamento").Text = codigo;
+                    Enviar(form);
+                });
+            }
         }
 
         #region tela

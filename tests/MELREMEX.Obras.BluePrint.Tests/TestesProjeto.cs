@@ -48,5 +48,71 @@ namespace MELREMEX.Obras.BluePrint.Tests
             Assert.DoesNotContain("Projeto Aberto", janelas);
             Assert.False(ProjetoController.IsProjetoAberto);
         }
+
+        [Fact]
+        public void NovoRecusaUmCampoVazioEMantemODialogoAberto()
+        {
+            NaTela(() => ComTela(new FrmPrincipal(), principal =>
+                AoAbrir(f => f is FrmNovoProjeto, novo =>
+                {
+                    Controle<TextBox>(novo, "TxtArquivo").Text = ArquivoProjeto;
+                    Controle<TextBox>(novo, "TxtTokenAplicacao").Text = "app";
+                    Controle<TextBox>(novo, "TxtCertificado").Text = Path.Combine(PastaDados, "certificado.pfx");
+                    Controle<TextBox>(novo, "TxtSenha").Text = "senha123";
+                    Assert.Contains("Preencha todos os campos!", FecharJanelas(() => Controle<Button>(novo, "BtnOk").PerformClick()));
+                    Assert.True(novo.Visible);
+                    novo.Close();
+                }, () => Menu(principal, "BtnNovo"))));
+
+            Assert.False(File.Exists(ArquivoProjeto));
+            Assert.False(ProjetoController.IsProjetoAberto);
+        }
+
+        [Fact]
+        public void AbrirProjetoAbreSoUmArquivoQueExiste()
+        {
+            ProjetoController.NovoProjeto(ArquivoProjeto, NovosDados());
+            ProjetoController.FecharProjeto();
+
+            ProjetoController.AbrirProjeto(ArquivoProjeto);
+            Assert.Equal("app-token", ProjetoController.RecuperarDadosProjeto().TokenAplicacao);
+
+            var inexistente = Path.Combine(Path.GetTempPath(), "nao-existe.iobr");
+            string janelas = null;
+            NaTela(() => janelas = FecharJanelas(() => { ProjetoController.FecharProjeto(); ProjetoController.AbrirProjeto(inexistente); }));
+            Assert.Contains("Arquivo não existe!", janelas);
+            Assert.False(ProjetoController.IsProjetoAberto);
+            Assert.False(File.Exists(inexistente));
+        }
+
+        [Fact]
+        public void PropriedadesMostraESalvaOsDadosDoProjeto()
+        {
+            ProjetoController.NovoProjeto(ArquivoProjeto, NovosDados());
+            string mostrado = null;
+            NaTela(() => ComTela(new FrmPrincipal(), principal =>
+                AoAbrir(f => f is FrmPropriedades, propriedades =>
+                {
+                    mostrado = Controle<TextBox>(propriedades, "TxtTokenAplicacao").Text;
+                    Controle<TextBox>(propriedades, "TxtTokenUsuario").Text = "outro-usuario";
+                    Controle<Button>(propriedades, "BtnSalvar").PerformClick();
+                }, () => Menu(principal, "BtnPropriedades"))));
+
+            var dados = ProjetoController.RecuperarDadosProjeto();
+            Assert.Equal("app-token", mostrado);
+            Assert.Equal(new[] { "app-token", "outro-usuario", "senha123" }, new[] { dados.TokenAplicacao, dados.TokenUsuario, dados.Senha });
+            Assert.Equal(NovosDados().Certificado, dados.Certificado);
+            Assert.Single(ProjetoController.ExecuteReader("select * from Projeto"));
+        }
+
+        [Fact]
+        public void SairFechaAJanelaPrincipal()
+        {
+            NaTela(() => ComTela(new FrmPrincipal(), principal =>
+            {
+                Menu(principal, "BtnSair");
+                Assert.False(principal.Visible);
+            }));
+        }
     }
 }
