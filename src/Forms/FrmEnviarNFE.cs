@@ -57,6 +57,7 @@ namespace MELREMEX.Obras.BluePrint.Forms {
             this.tableLayoutPanel6.ColumnCount = 2;
             this.tableLayoutPanel6.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.tableLayoutPanel6.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 30F));
+            this.tableLayoutPanel6.Controls.Add(this.label6, 0, 0);
             this.tableLayoutPanel6.Controls.Add(this.TxtArquivoXml, 0, 1);
             this.tableLayoutPanel6.Controls.Add(this.BtnSelecionarArquivo, 1, 1);
             this.tableLayoutPanel6.Dock = DockStyle.Fill;

@@ -18,13 +18,13 @@ namespace MELREMEX.Obras.BluePrint.Forms.Base
     /// </summary>
     public class FrmBaseMethod : Form
     {
-        protected TabControl TabMetodo;
+        private TabControl TabMetodo;
         protected TabPage TabConfiguracao;
-        protected TabPage TabAjuda;
-        protected TabPage TabRetorno;
-        protected TextBox TxtAjuda;
-        protected TextBox TxtRetorno;
-        protected Button BtnEnviar;
+        private TabPage TabAjuda;
+        private TabPage TabRetorno;
+        private TextBox TxtAjuda;
+        private TextBox TxtRetorno;
+        private Button BtnEnviar;
 
         /// <summary>
         /// Created by DoConfigure, with the base address, the token headers and the project's
