@@ -152,6 +152,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
             // 
             this.BtnCertificado.Text = "...";
             this.BtnCertificado.Click += new EventHandler(this.BtnCertificado_Click);
+            this.BtnSalvarCertificado.Name = "BtnSalvarCertificado";
             this.BtnSalvarCertificado.Text = "Salvar Certificado...";
             this.BtnSalvarCertificado.Dock = DockStyle.Fill;
             this.BtnSalvarCertificado.Click += new EventHandler(this.BtnSalvarCertificado_Click);

@@ -1,5 +1,6 @@
 using MELREMEX.Obras.BluePrint.Core;
 using MELREMEX.Obras.BluePrint.Forms;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -15,6 +16,11 @@ namespace MELREMEX.Obras.BluePrint.Tests
         static void Menu(FrmPrincipal principal, string nome)
         {
             principal.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Name == nome).PerformClick();
+        }
+
+        static IEnumerable<Control> Todos(Control pai)
+        {
+            return pai.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Todos(c)));
         }
 
         [Fact]
@@ -89,11 +95,18 @@ namespace MELREMEX.Obras.BluePrint.Tests
         public void PropriedadesMostraESalvaOsDadosDoProjeto()
         {
             ProjetoController.NovoProjeto(ArquivoProjeto, NovosDados());
+            var copia = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".pfx");
             string mostrado = null;
             NaTela(() => ComTela(new FrmPrincipal(), principal =>
                 AoAbrir(f => f is FrmPropriedades, propriedades =>
                 {
                     mostrado = Controle<TextBox>(propriedades, "TxtTokenAplicacao").Text;
+                    AoAbrir(f => f.Text == "Salvar Certificado", dialogo =>
+                    {
+                        var controles = Todos(dialogo).ToList();
+                        controles.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = copia;
+                        controles.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                    }, () => Controle<Button>(propriedades, "BtnSalvarCertificado").PerformClick());
                     Controle<TextBox>(propriedades, "TxtTokenUsuario").Text = "outro-usuario";
                     Controle<Button>(propriedades, "BtnSalvar").PerformClick();
                 }, () => Menu(principal, "BtnPropriedades"))));
@@ -103,6 +116,8 @@ namespace MELREMEX.Obras.BluePrint.Tests
             Assert.Equal(new[] { "app-token", "outro-usuario", "senha123" }, new[] { dados.TokenAplicacao, dados.TokenUsuario, dados.Senha });
             Assert.Equal(NovosDados().Certificado, dados.Certificado);
             Assert.Single(ProjetoController.ExecuteReader("select * from Projeto"));
+            Assert.Equal(NovosDados().Certificado, File.ReadAllBytes(copia));
+            File.Delete(copia);
         }
 
         [Fact]
