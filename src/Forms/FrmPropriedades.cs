@@ -115,11 +115,12 @@ namespace MELREMEX.Obras.BluePrint.Forms
             this.tableLayoutPanel1.Controls.Add(this.BtnSalvarCertificado, 3, 2);
             this.tableLayoutPanel1.Controls.Add(this.lblSenha, 0, 3);
             this.tableLayoutPanel1.Controls.Add(this.TxtSenha, 1, 3);
-            this.tableLayoutPanel1.Controls.Add(this.BtnFechar, 2, 4);
+            this.tableLayoutPanel1.Controls.Add(this.BtnFechar, 1, 4);
             this.tableLayoutPanel1.Controls.Add(this.BtnSalvar, 3, 4);
             this.tableLayoutPanel1.SetColumnSpan(this.TxtTokenAplicacao, 3);
             this.tableLayoutPanel1.SetColumnSpan(this.TxtTokenUsuario, 3);
             this.tableLayoutPanel1.SetColumnSpan(this.TxtSenha, 3);
+            this.tableLayoutPanel1.SetColumnSpan(this.BtnFechar, 2);
             this.tableLayoutPanel1.Dock = DockStyle.Fill;
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
             this.tableLayoutPanel1.RowCount = 5;
@@ -162,6 +163,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
             this.BtnSalvar.Click += new EventHandler(this.BtnSalvar_Click);
             this.BtnFechar.Text = "Fechar";
             this.BtnFechar.DialogResult = DialogResult.Cancel;
+            this.BtnFechar.Anchor = AnchorStyles.Right;
             // 
             // FrmPropriedades
             // 

@@ -12,6 +12,9 @@
 //   TipoCirculacao 0 = Entrada, 1 = Saída (ide/tpNF); TipoClassificao 0 = Remessa, 1 = Aquisição;
 //   Situacao 0 = Recebida, 1 = Finalizada, 2 = Cancelada.
 // - A link's status in VincularProdutos: 1 = recorded, 0 = refused.
+// - A register of products numbers each distinct product (the emitter's document with its cProd)
+//   1, 2, 3... the first time it is seen; that number is its codigoProduto in Nfe/Dados and its
+//   CodigoProduto in Nfe/ConsultarProdutoAquisicao.
 // - A deduction is Aberta until it is finalized (Finalizada) or cancelled (Cancelada); only an
 //   open deduction can be changed.
 using Newtonsoft.Json;
@@ -43,6 +46,7 @@ namespace IssObrasStub
         readonly List<JObject> notas = new List<JObject>();
         readonly List<Vinculo> vinculos = new List<Vinculo>();
         readonly List<Deducao> deducoes = new List<Deducao>();
+        readonly Dictionary<string, int> registroProdutos = new Dictionary<string, int>();
         int sequencia;
 
         public string Endereco { get; }
@@ -180,7 +184,7 @@ namespace IssObrasStub
         /// <summary>
         /// The invoice as a RetornoDadosNFE: header, totals, transport, billing and products.
         /// </summary>
-        static JObject LerNota(XElement inf, string codigoProcessamento)
+        JObject LerNota(XElement inf, string codigoProcessamento)
         {
             var codigo = ((string)inf.Attribute("Id") ?? "").Replace("NFe", "");
             var ide = Filho(inf, "ide");
@@ -196,10 +200,13 @@ namespace IssObrasStub
             {
                 var prod = Filho(det, "prod");
                 var imposto = Filho(det, "imposto");
+                var produto = Documento(emit) + "/" + Texto(prod, "cProd");
+                if (!registroProdutos.ContainsKey(produto))
+                    registroProdutos[produto] = registroProdutos.Count + 1;
                 produtos.Add(new JObject
                 {
                     ["codigo"] = codigo + "-" + (string)det.Attribute("nItem"),
-                    ["codigoProduto"] = Texto(prod, "cProd"),
+                    ["codigoProduto"] = registroProdutos[produto],
                     ["codigoDanfe"] = codigo,
                     ["descricaoProduto"] = Texto(prod, "xProd"),
                     ["numeroNcm"] = Texto(prod, "NCM"),

@@ -83,8 +83,8 @@ namespace MELREMEX.Obras.BluePrint.Tests
             Assert.Equal("100", danfe["numeroEndDestinatario"]);
             Assert.Equal(6500m, danfe["valorTotalNota"]);
             var produtos = ProjetoController.RecuperarDadosProdutos(ChaveRemessa);
-            Assert.Equal(new[] { 101, 102 }, produtos.Select(p => p.CodigoProduto.Value).OrderBy(c => c));
-            Assert.Equal(100m, produtos.Single(p => p.CodigoProduto == 101).Quantidade);
+            Assert.Equal(new[] { 1, 2 }, produtos.Select(p => p.CodigoProduto.Value).OrderBy(c => c));
+            Assert.Equal(100m, produtos.Single(p => p.CodigoProduto == 1).Quantidade);
         }
 
         [Fact]
