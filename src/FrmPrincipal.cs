@@ -55,9 +55,10 @@ namespace MELREMEX.Obras.BluePrint
             if (!ProjetoController.IsProjetoAberto)
                 return;
 
-            var connection = new SQLiteConnection("Data Source=" + nomeArquivo);
-
-            connection.Open();            
+            using (var connection = new SQLiteConnection("Data Source=" + nomeArquivo))
+            {
+                connection.Open();
+            }
 
             MessageBox.Show("Projeto Aberto", "Sucesso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }

@@ -62,10 +62,11 @@ namespace MELREMEX.Obras.BluePrint.Core
 
         /// <summary>
         /// Converts a property value for a database parameter: null becomes DBNull and enums are
-        /// stored as their Int32 value.
+        /// stored as their Int32 value. A nullable type converts to its inner type.
         /// </summary>
         public static object ToDatabase(object value, Type newType)
         {
+            newType = Nullable.GetUnderlyingType(newType) ?? newType;
             if (value == null)
                 return DBNull.Value;
             else if (newType.IsSubclassOf(typeof(Enum)))

@@ -180,6 +180,8 @@ namespace MELREMEX.Obras.BluePrint.Core
                 connection.Dispose();
 
                 connection = null;
+                // Closing the connection rolls back any open transaction, so it is dropped too.
+                CurrentTransaction = null;
             }
         }
 
@@ -213,7 +215,11 @@ namespace MELREMEX.Obras.BluePrint.Core
                 if (btn == DialogResult.No)
                     return;
                 else
+                {
+                    // The file may be the open project, which must be released before it is deleted.
+                    FecharProjeto();
                     File.Delete(arquivo);
+                }
             }
 
             // The order matters: the old connection is closed before the file is created, and the
@@ -413,10 +419,10 @@ namespace MELREMEX.Obras.BluePrint.Core
         create table Produtos 
 	    (
 		    Codigo varchar(100),
-		    CodigoProduto int,
+		    CodigoProduto varchar(50),
 		    CodigoDanfe varchar(50),
 		    DescricaoProduto varchar (1000),
-		    NumeroNcm int,
+		    NumeroNcm varchar(50),
 		    NumeroCst int,
 		    CodigoCfop int,
 		    DescricaoUnidade varchar(100),
@@ -566,7 +572,14 @@ namespace MELREMEX.Obras.BluePrint.Core
             if (CurrentTransaction == null)
             {
                 // Only one transaction is kept; calling this while one is active returns the
-                // existing transaction instead of nesting. The parameters are unused.
+                // existing transaction instead of nesting. The parameters are unused. The
+                // connection is opened lazily, so it may still be closed here.
+                if (connection.State != ConnectionState.Open)
+                {
+                    if (connection.State != ConnectionState.Closed)
+                        connection.Close();
+                    connection.Open();
+                }
                 CurrentTransaction = Connection.BeginTransaction(IsolationLevel.ReadCommitted);
 
 
@@ -656,7 +669,7 @@ namespace MELREMEX.Obras.BluePrint.Core
                     connection.Open();
                 }
 
-                var dr = cmd.ExecuteReader();
+                using (var dr = cmd.ExecuteReader())
                 while (dr.Read())
                 {
                     var obj = new Dictionary<string, object>();

@@ -3,6 +3,7 @@ using MELREMEX.Obras.BluePrint.Core.Entidades;
 using MELREMEX.Obras.BluePrint.Forms.Base;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
@@ -102,7 +103,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
 
             CancelarNFe entidade = new CancelarNFe()
             {
-                CodigoProcessamento = objetos[cbxCodigoProcessamento.SelectedIndex].Codigo_Processamento,
+                CodigoProcessamento = objetos.ElementAtOrDefault(cbxCodigoProcessamento.SelectedIndex)?.Codigo_Processamento,
                 Motivo = txtMotivoCancelamento.Text
             };
 

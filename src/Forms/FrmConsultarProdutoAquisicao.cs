@@ -62,9 +62,8 @@ namespace MELREMEX.Obras.BluePrint.Forms
         {
             base.DoConfigure();
 
-            // Adds XML to the Accept header, although the reply is read as JSON in the after-send
-            // handler.
-            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/xml"));
+            // Asks for JSON, the form the reply is read in by the after-send handler.
+            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             // The base form calls these handlers around the request: before-send builds the
             // request, after-send stores the reply.
             this.OnBeforeEnviar += new OnBeforeEnviarHandler(FrmEnviarNFE_OnBeforeEnviar);
@@ -244,8 +243,8 @@ namespace MELREMEX.Obras.BluePrint.Forms
         private void cbxCodigoNFeRemessa_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The product list is reloaded for each invoice selected. SelectedItem is null when
-            // nothing is selected, and ToString would then throw.
-            var NomeChave = cbxCodigoNFeRemessa.SelectedItem.ToString();
+            // nothing is selected, and the product list is then empty.
+            var NomeChave = cbxCodigoNFeRemessa.SelectedItem?.ToString();
 
             var ProdutoNFE = ProjetoController.RecuperarDadosProdutos(NomeChave);
             cbxCodigoProdutoRemessa.DataSource = ProdutoNFE;

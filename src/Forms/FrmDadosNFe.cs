@@ -698,9 +698,9 @@ namespace MELREMEX.Obras.BluePrint.Forms
                     foreach (var produto in dadosRetorno.Produtos)
                     {
                         // The product insert follows the same rule as the header: column names,
-                        // placeholders and parameter names must match one to one. CodigoProduto,
-                        // NumeroNcm, NumeroCst and CodigoCfop are bound as DbType.Int32 here,
-                        // while the monetary and rate fields are bound as DbType.Decimal.
+                        // placeholders and parameter names must match one to one. CodigoProduto
+                        // and NumeroNcm are bound as text, NumeroCst and CodigoCfop as
+                        // DbType.Int32, and the monetary and rate fields as DbType.Decimal.
                         ExecuteNonQuery("Inserindo Registro de Retorno na Base de Dados", @"
         Insert Into Produtos (
             Codigo,
@@ -748,7 +748,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
                         new ProjetoController.ParameterInfo
                         {
                             Name = "@CodigoProduto",
-                            Type = DbType.Int32,
+                            Type = DbType.String,
                             Value = produto.CodigoProduto
                         },
                          new ProjetoController.ParameterInfo
@@ -766,7 +766,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
                          new ProjetoController.ParameterInfo
                          {
                              Name = "@NumeroNcm",
-                             Type = DbType.Int32,
+                             Type = DbType.String,
                              Value = produto.NumeroNcm
                          },
                          new ProjetoController.ParameterInfo

@@ -23,6 +23,10 @@ namespace MELREMEX.Obras.BluePrint.Forms {
         private Label label6;
         private Button BtnSelecionarArquivo;
         /// <summary>
+        /// The XML text of the last send, stored with its processing code.
+        /// </summary>
+        private string XmlEnviado;
+        /// <summary>
         /// Limpar os recursos que estão sendo usados.
         /// </summary>
         /// <param name="disposing">true se for necessário descartar os recursos gerenciados; caso contrário, false.</param>
@@ -160,8 +164,8 @@ namespace MELREMEX.Obras.BluePrint.Forms {
         protected override void DoConfigure() {
             base.DoConfigure();
             // Adds to the shared client's Accept list, so every call made through this client asks
-            // for XML replies.
-            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/xml"));
+            // for the JSON replies that OnAfterEnviar reads.
+            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             // Both handlers are attached here rather than in the constructor, so they only run
             // after the base configuration step has executed.
             OnBeforeEnviar += FrmEnviarNFE_OnBeforeEnviar;
@@ -173,12 +177,13 @@ namespace MELREMEX.Obras.BluePrint.Forms {
         /// </summary>
         private void FrmEnviarNFE_OnAfterEnviar(string retorno, bool ok) {
             if (ok) {
-                // The reply is read as JSON despite the XML Accept header; FirstOrDefault below
-                // yields null when objetos is empty, and reading codigoProcessamento then throws.
+                // A reply with no objetos carries no processing code, so nothing is stored.
                 var obj = JsonConvert.DeserializeObject<RetornoBasico<RetornoEnvioNFE>>(retorno);
-                // The file is read a second time here, so the stored text reflects the file as it
-                // is after the reply, not necessarily the bytes that were sent.
-                var xml = File.ReadAllText(TxtArquivoXml.Text);
+                var retornoEnvio = obj.objetos?.FirstOrDefault();
+                if (retornoEnvio == null)
+                    return;
+                // The text stored is the one that was sent, even if the file changed since.
+                var xml = XmlEnviado;
                 ExecuteNonQuery("Inserindo Codigo de Retorno na Base de Dados", @"
             Insert Into RETORNO_ENVIONFE (Arquivo_XML,Codigo_Processamento)
             values (@Arquivo_XML, @Codigo_Processamento)
@@ -191,7 +196,7 @@ namespace MELREMEX.Obras.BluePrint.Forms {
                    new ParameterInfo {
                        Name = "@Codigo_Processamento",
                        Type = DbType.String,
-                       Value = obj.objetos.FirstOrDefault().codigoProcessamento
+                       Value = retornoEnvio.codigoProcessamento
                    });
             }
         }
@@ -200,9 +205,10 @@ namespace MELREMEX.Obras.BluePrint.Forms {
             // A missing or blank path returns null instead of a request, which the caller receives
             // as "nothing to send".
             if (File.Exists(TxtArquivoXml.Text)) {
+                XmlEnviado = File.ReadAllText(TxtArquivoXml.Text);
                 return new DadosEnviar {
                     Url = "/api/Nfe/ReceberArquivoNFeXml",
-                    Content = new StringContent(File.ReadAllText(TxtArquivoXml.Text), Encoding.UTF8, "application/xml"),
+                    Content = new StringContent(XmlEnviado, Encoding.UTF8, "application/xml"),
                     Method = MethodType.POST
                 };
             }

@@ -5,6 +5,7 @@ using static MELREMEX.Obras.BluePrint.Core.ProjetoController;
 using MELREMEX.Obras.BluePrint.Forms.Base;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
@@ -204,9 +205,9 @@ namespace MELREMEX.Obras.BluePrint.Forms {
         /// </summary>
         public FinalizarCadastro MontarDados() {
             var result = new FinalizarCadastro();
-            // SelectedIndex is -1 when the list is empty or nothing is selected, which makes this
-            // indexer throw.
-            result.CodigoProcessamento = objetos[cbxCodigoProcessamentoNFe.SelectedIndex].Codigo_Processamento;
+            // SelectedIndex is -1 when the list is empty or nothing is selected; the code is then
+            // sent empty and the service refuses it.
+            result.CodigoProcessamento = objetos.ElementAtOrDefault(cbxCodigoProcessamentoNFe.SelectedIndex)?.Codigo_Processamento;
             result.Motivo = txtMotivoFinalizacao.Text;
             return result;
         }

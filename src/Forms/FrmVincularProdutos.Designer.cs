@@ -322,6 +322,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
 			// 
 			// EdtValor
 			// 
+			this.EdtValor.DecimalPlaces = 2;
 			this.EdtValor.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.EdtValor.Increment = new decimal(new int[] {
             5,

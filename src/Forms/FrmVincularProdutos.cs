@@ -71,14 +71,14 @@ namespace MELREMEX.Obras.BluePrint.Forms
         }
 
         /// <summary>
-        /// Reads the selected invoice directly, so it throws if no invoice is selected. Every entry
-        /// in produtos is sent, including rows that still have no acquired product.
+        /// Reads the selected invoice directly; with none selected the invoice code is sent empty.
+        /// Every entry in produtos is sent, including rows that still have no acquired product.
         /// </summary>
         private VincularProdutos MontarDados()
         {
             return new VincularProdutos
             {
-                CodigoNfe = cbxNotaRemessa.SelectedItem.ToString(),
+                CodigoNfe = cbxNotaRemessa.SelectedItem?.ToString(),
                 LstProdutos = produtos
             };
         }
@@ -90,7 +90,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
 
         private void CarregarProdutosGrade()
         {
-            var codigoNfe = cbxNotaRemessa.SelectedItem.ToString();
+            var codigoNfe = cbxNotaRemessa.SelectedItem?.ToString();
             var dados = ProjetoController.RecuperarDadosProdutos(codigoNfe);
 
             // Adds only shipment codes not already in the list, so reloading keeps existing links
@@ -194,6 +194,8 @@ namespace MELREMEX.Obras.BluePrint.Forms
                 // "12,50" depending on the current culture.
                 TxtValorDisponivel.Text = item.QuantidadeDisponivelVinculo.ToString("#0.00");
             }
+            else
+                TxtValorDisponivel.Text = "0,00";
         }
 
         /// <summary>

@@ -3,7 +3,8 @@
 // keeps its state in memory and answers on http://127.0.0.1:PORT/issobrasws/.
 //
 // Replies: { "objetos": [...], "mensagens": [ { "codigo": ..., "mensagem": ... } ] }, with the
-// field names of the project's reply classes.
+// field names of the project's reply classes. A request whose Accept header names application/xml
+// and not application/json gets the same reply as XML, under a RetornoBasico root.
 //
 // Rules of this stand-in:
 // - An invoice is a shipping (remessa) invoice when its natOp contains "remessa" (any case);
@@ -12,9 +13,6 @@
 //   TipoCirculacao 0 = Entrada, 1 = Saída (ide/tpNF); TipoClassificao 0 = Remessa, 1 = Aquisição;
 //   Situacao 0 = Recebida, 1 = Finalizada, 2 = Cancelada.
 // - A link's status in VincularProdutos: 1 = recorded, 0 = refused.
-// - A register of products numbers each distinct product (the emitter's document with its cProd)
-//   1, 2, 3... the first time it is seen; that number is its codigoProduto in Nfe/Dados and its
-//   CodigoProduto in Nfe/ConsultarProdutoAquisicao.
 // - A deduction is Aberta until it is finalized (Finalizada) or cancelled (Cancelada); only an
 //   open deduction can be changed.
 using Newtonsoft.Json;
@@ -46,7 +44,6 @@ namespace IssObrasStub
         readonly List<JObject> notas = new List<JObject>();
         readonly List<Vinculo> vinculos = new List<Vinculo>();
         readonly List<Deducao> deducoes = new List<Deducao>();
-        readonly Dictionary<string, int> registroProdutos = new Dictionary<string, int>();
         int sequencia;
 
         public string Endereco { get; }
@@ -120,9 +117,12 @@ namespace IssObrasStub
                 resposta = Resposta(new JArray(), status, ex.Message);
             }
 
-            var bytes = Encoding.UTF8.GetBytes(resposta.ToString(Newtonsoft.Json.Formatting.None));
+            var aceitos = contexto.Request.AcceptTypes ?? new string[0];
+            var emXml = aceitos.Any(a => a.StartsWith("application/xml")) && !aceitos.Any(a => a.StartsWith("application/json"));
+            var texto = resposta.ToString(Newtonsoft.Json.Formatting.None);
+            var bytes = Encoding.UTF8.GetBytes(emXml ? JsonConvert.DeserializeXNode(texto, "RetornoBasico").ToString() : texto);
             contexto.Response.StatusCode = status;
-            contexto.Response.ContentType = "application/json; charset=utf-8";
+            contexto.Response.ContentType = (emXml ? "application/xml" : "application/json") + "; charset=utf-8";
             contexto.Response.ContentLength64 = bytes.Length;
             contexto.Response.OutputStream.Write(bytes, 0, bytes.Length);
             contexto.Response.Close();
@@ -184,7 +184,7 @@ namespace IssObrasStub
         /// <summary>
         /// The invoice as a RetornoDadosNFE: header, totals, transport, billing and products.
         /// </summary>
-        JObject LerNota(XElement inf, string codigoProcessamento)
+        static JObject LerNota(XElement inf, string codigoProcessamento)
         {
             var codigo = ((string)inf.Attribute("Id") ?? "").Replace("NFe", "");
             var ide = Filho(inf, "ide");
@@ -200,13 +200,10 @@ namespace IssObrasStub
             {
                 var prod = Filho(det, "prod");
                 var imposto = Filho(det, "imposto");
-                var produto = Documento(emit) + "/" + Texto(prod, "cProd");
-                if (!registroProdutos.ContainsKey(produto))
-                    registroProdutos[produto] = registroProdutos.Count + 1;
                 produtos.Add(new JObject
                 {
                     ["codigo"] = codigo + "-" + (string)det.Attribute("nItem"),
-                    ["codigoProduto"] = registroProdutos[produto],
+                    ["codigoProduto"] = Texto(prod, "cProd"),
                     ["codigoDanfe"] = codigo,
                     ["descricaoProduto"] = Texto(prod, "xProd"),
                     ["numeroNcm"] = Texto(prod, "NCM"),

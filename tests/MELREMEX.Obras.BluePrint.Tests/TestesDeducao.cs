@@ -93,9 +93,10 @@ namespace MELREMEX.Obras.BluePrint.Tests
             string retorno = null;
             NaTela(() => ComTela(new FrmConsultarDeducao(), form => retorno = Enviar(form)));
 
-            Assert.Contains("\"codigo\": \"DED000003\"", retorno);
+            // The screen asks for XML, so the reply is shown as XML.
+            Assert.Contains("<codigo>DED000003</codigo>", retorno);
             Assert.Contains(ChaveRemessa, retorno);
-            Assert.Matches("\"valorTotalNotas\": 6500(\\.0+)?\\s", retorno);
+            Assert.Matches("<valorTotalNotas>6500(\\.0+)?</valorTotalNotas>", retorno);
         }
     }
 }

@@ -83,16 +83,18 @@ namespace MELREMEX.Obras.BluePrint.Tests
             Assert.Equal("100", danfe["numeroEndDestinatario"]);
             Assert.Equal(6500m, danfe["valorTotalNota"]);
             var produtos = ProjetoController.RecuperarDadosProdutos(ChaveRemessa);
-            Assert.Equal(new[] { 1, 2 }, produtos.Select(p => p.CodigoProduto.Value).OrderBy(c => c));
-            Assert.Equal(100m, produtos.Single(p => p.CodigoProduto == 1).Quantidade);
+            Assert.Equal(new[] { "B09", "B14" }, produtos.Select(p => p.CodigoProduto).OrderBy(c => c));
+            Assert.Equal(100m, produtos.Single(p => p.CodigoProduto == "B14").Quantidade);
+            Assert.Equal("06029089", produtos.Single(p => p.CodigoProduto == "B09").NumeroNcm);
         }
 
         [Fact]
         public void CancelarNFeConfirmaERecusaSemMotivo()
         {
-            string semMotivo = null, cancelada = null;
+            string semCodigo = null, semMotivo = null, cancelada = null;
             NaTela(() =>
             {
+                ComTela(new FrmCancelarNFe(), form => semCodigo = Enviar(form));
                 EnviarNota(Path.Combine(PastaDados, "nfe-remessa.xml"));
                 ComTela(new FrmCancelarNFe(), form =>
                 {
@@ -102,6 +104,7 @@ namespace MELREMEX.Obras.BluePrint.Tests
                 });
             });
 
+            Assert.Contains("Código de processamento não encontrado", semCodigo);
             Assert.Contains("400", semMotivo);
             Assert.Contains("O motivo é obrigatório.", semMotivo);
             Assert.Contains("200", cancelada);
@@ -111,9 +114,10 @@ namespace MELREMEX.Obras.BluePrint.Tests
         [Fact]
         public void FinalizarCadastroNFeConfirmaERecusaSemMotivo()
         {
-            string semMotivo = null, finalizada = null;
+            string semCodigo = null, semMotivo = null, finalizada = null;
             NaTela(() =>
             {
+                ComTela(new FrmFinalizarCadastroNFe(), form => semCodigo = Enviar(form));
                 EnviarNota(Path.Combine(PastaDados, "nfe-remessa.xml"));
                 ComTela(new FrmFinalizarCadastroNFe(), form =>
                 {
@@ -123,6 +127,7 @@ namespace MELREMEX.Obras.BluePrint.Tests
                 });
             });
 
+            Assert.Contains("Código de processamento não encontrado", semCodigo);
             Assert.Contains("O motivo é obrigatório.", semMotivo);
             Assert.Contains("NF-e " + ChaveRemessa + " finalizada.", finalizada);
         }
@@ -148,6 +153,11 @@ namespace MELREMEX.Obras.BluePrint.Tests
             NaTela(() =>
             {
                 ReceberNotas();
+                ComTela(new FrmConsultarProdutoAquisicao(), form =>
+                {
+                    Controle<ComboBox>(form, "cbxCodigoNFeRemessa").SelectedIndex = -1;
+                    Assert.Empty(Controle<ComboBox>(form, "cbxCodigoProdutoRemessa").Items);
+                });
                 ConsultarProdutosAquisicao();
                 ConsultarProdutosAquisicao();
             });
@@ -160,9 +170,10 @@ namespace MELREMEX.Obras.BluePrint.Tests
         [Fact]
         public void VincularProdutosRegistraOVinculoEReduzODisponivel()
         {
-            string retorno = null;
+            string semNota = null, retorno = null, mostrado = null;
             NaTela(() =>
             {
+                ComTela(new FrmVincularProdutos(), form => semNota = Enviar(form));
                 ReceberNotas();
                 ConsultarProdutosAquisicao();
                 ComTela(new FrmVincularProdutos(), form =>
@@ -176,17 +187,20 @@ namespace MELREMEX.Obras.BluePrint.Tests
 
                     var aquisicao = Controle<ComboBox>(form, "CbxPrdAquisicao");
                     aquisicao.SelectedItem = aquisicao.Items.Cast<RetornoVinculoDisponivel>().Single(p => p.Codigo == ChaveAquisicao + "-1");
-                    Controle<NumericUpDown>(form, "EdtValor").Value = 30;
+                    Controle<NumericUpDown>(form, "EdtValor").Value = 30.5m;
+                    mostrado = Controle<NumericUpDown>(form, "EdtValor").Text;
                     Controle<Button>(form, "BtnSalvar").PerformClick();
                     retorno = Enviar(form);
                 });
                 ConsultarProdutosAquisicao();
             });
 
+            Assert.Contains("NF-e de remessa não encontrada", semNota);
+            Assert.Equal(30.5m.ToString("F2"), mostrado);
             Assert.Contains("Vínculo registrado.", retorno);
             Assert.Contains("Produto de aquisição não encontrado.", retorno);
             var disponivel = ProjetoController.BuscarProdutoDisponivelVinculo(ChaveRemessa, ChaveRemessa + "-1").Single(d => d.Codigo == ChaveAquisicao + "-1");
-            Assert.Equal(50m, disponivel.QuantidadeDisponivelVinculo);
+            Assert.Equal(49.5m, disponivel.QuantidadeDisponivelVinculo);
         }
     }
 }

@@ -3,6 +3,8 @@ using MELREMEX.Obras.BluePrint.Forms;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,6 +23,22 @@ namespace MELREMEX.Obras.BluePrint.Tests
         static IEnumerable<Control> Todos(Control pai)
         {
             return pai.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Todos(c)));
+        }
+
+        [DllImport("libc")]
+        static extern int readlink(string caminho, byte[] destino, int tamanho);
+
+        /// <summary>
+        /// How many of this process's open file handles point at the file (Linux's /proc).
+        /// </summary>
+        static int Abertos(string arquivo)
+        {
+            return Directory.GetFiles("/proc/self/fd").Count(fd =>
+            {
+                var destino = new byte[4096];
+                var tamanho = readlink(fd, destino, destino.Length);
+                return tamanho > 0 && Encoding.UTF8.GetString(destino, 0, tamanho) == arquivo;
+            });
         }
 
         [Fact]
@@ -80,8 +98,19 @@ namespace MELREMEX.Obras.BluePrint.Tests
             ProjetoController.NovoProjeto(ArquivoProjeto, NovosDados());
             ProjetoController.FecharProjeto();
 
-            ProjetoController.AbrirProjeto(ArquivoProjeto);
+            NaTela(() => ComTela(new FrmPrincipal(), principal =>
+                AoAbrir(f => f.Text == "Sucesso", mensagem => mensagem.Close(), () =>
+                    AoAbrir(f => f.Text == "Procurar arquivos no computador", dialogo =>
+                    {
+                        var controles = Todos(dialogo).ToList();
+                        controles.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = ArquivoProjeto;
+                        controles.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                    }, () => Menu(principal, "BtnAbrir")))));
+            ProjetoController.BeginTransaction();
             Assert.Equal("app-token", ProjetoController.RecuperarDadosProjeto().TokenAplicacao);
+            ProjetoController.DoCommit();
+            ProjetoController.FecharProjeto();
+            Assert.Equal(0, Abertos(ArquivoProjeto));
 
             var inexistente = Path.Combine(Path.GetTempPath(), "nao-existe.iobr");
             string janelas = null;

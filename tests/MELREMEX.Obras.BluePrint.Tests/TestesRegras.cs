@@ -74,6 +74,7 @@ namespace MELREMEX.Obras.BluePrint.Tests
             Assert.Throws<ApplicationException>(() => ConversorDados.FromDatabase("x", typeof(int)));
 
             Assert.Equal(DBNull.Value, ConversorDados.ToDatabase(null, typeof(string)));
+            Assert.Equal(12.5m, ConversorDados.ToDatabase(12.5m, typeof(decimal?)));
             Assert.Equal(11, ConversorDados.ToDatabase(DbType.Int64 - 1, typeof(DbType)));
         }
 

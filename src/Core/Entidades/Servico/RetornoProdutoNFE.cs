@@ -10,13 +10,16 @@ namespace MELREMEX.Obras.BluePrint.Core.Entidades.Servico
     {
         public string Codigo { get; set; }
         /// <summary>
+        /// Codes are text, as the service sends them, so letters and leading zeros are kept.
+        /// </summary>
+        public string CodigoProduto { get; set; }
+        public string CodigoDanfe { get; set; }
+        public string DescricaoProduto { get; set; }
+        public string NumeroNcm { get; set; }
+        /// <summary>
         /// Nullable ints match the int columns of Produtos; a missing value is stored as null
         /// instead of zero.
         /// </summary>
-        public Nullable <int> CodigoProduto { get; set; }
-        public string CodigoDanfe { get; set; }
-        public string DescricaoProduto { get; set; }
-        public Nullable<int> NumeroNcm { get; set; }
         public Nullable<int> NumeroCst { get; set; }
         public Nullable<int> CodigoCfop { get; set; }
         public string DescricaoUnidade { get; set; }

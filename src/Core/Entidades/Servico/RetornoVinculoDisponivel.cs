@@ -15,10 +15,6 @@ namespace MELREMEX.Obras.BluePrint.Core.Entidades.Servico
         public string CodigoNfeAquisicao { get; set; }
         public string CodigoProduto { get; set; }
         public string DescricaoProduto { get; set; }
-        /// <summary>
-        /// A string here, whereas RetornoProdutoNFE.NumeroNcm is an int, so the two records cannot
-        /// be copied directly.
-        /// </summary>
         public string NumeroNcm { get; set; }
         /// <summary>
         /// Value types, not nullable: a missing value reads as zero, and reading a NULL column into
