@@ -25,6 +25,16 @@ namespace MELREMEX.Obras.BluePrint.Tests
             return pai.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Todos(c)));
         }
 
+        /// <summary>
+        /// Types the path into Mono's file dialog and clicks its button ("Open" or "Save").
+        /// </summary>
+        static void EscolherArquivo(Form dialogo, string caminho, string botao)
+        {
+            var controles = Todos(dialogo).ToList();
+            controles.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = caminho;
+            controles.OfType<Button>().Single(b => b.Text == botao).PerformClick();
+        }
+
         [DllImport("libc")]
         static extern int readlink(string caminho, byte[] destino, int tamanho);
 
@@ -100,12 +110,8 @@ namespace MELREMEX.Obras.BluePrint.Tests
 
             NaTela(() => ComTela(new FrmPrincipal(), principal =>
                 AoAbrir(f => f.Text == "Sucesso", mensagem => mensagem.Close(), () =>
-                    AoAbrir(f => f.Text == "Procurar arquivos no computador", dialogo =>
-                    {
-                        var controles = Todos(dialogo).ToList();
-                        controles.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = ArquivoProjeto;
-                        controles.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
-                    }, () => Menu(principal, "BtnAbrir")))));
+                    AoAbrir(f => f.Text == "Procurar arquivos no computador", dialogo => EscolherArquivo(dialogo, ArquivoProjeto, "Open"),
+                        () => Menu(principal, "BtnAbrir")))));
             ProjetoController.BeginTransaction();
             Assert.Equal("app-token", ProjetoController.RecuperarDadosProjeto().TokenAplicacao);
             ProjetoController.DoCommit();
@@ -130,12 +136,8 @@ namespace MELREMEX.Obras.BluePrint.Tests
                 AoAbrir(f => f is FrmPropriedades, propriedades =>
                 {
                     mostrado = Controle<TextBox>(propriedades, "TxtTokenAplicacao").Text;
-                    AoAbrir(f => f.Text == "Salvar Certificado", dialogo =>
-                    {
-                        var controles = Todos(dialogo).ToList();
-                        controles.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = copia;
-                        controles.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-                    }, () => Controle<Button>(propriedades, "BtnSalvarCertificado").PerformClick());
+                    AoAbrir(f => f.Text == "Salvar Certificado", dialogo => EscolherArquivo(dialogo, copia, "Save"),
+                        () => Controle<Button>(propriedades, "BtnSalvarCertificado").PerformClick());
                     Controle<TextBox>(propriedades, "TxtTokenUsuario").Text = "outro-usuario";
                     Controle<Button>(propriedades, "BtnSalvar").PerformClick();
                 }, () => Menu(principal, "BtnPropriedades"))));
