@@ -72,10 +72,10 @@ namespace MELREMEX.Obras.BluePrint.Forms
 
             // The handler builds the request body at send time, so it reads the combo and text box
             // as they are at that moment and not as they were when the form opened.
-            OnBeforeEnviar += FrmEnviarNFE_OnBeforeEnviar;
+            OnBeforeEnviar += FrmCancelarNFe_OnBeforeEnviar;
         }
 
-        private DadosEnviar FrmEnviarNFE_OnBeforeEnviar()
+        private DadosEnviar FrmCancelarNFe_OnBeforeEnviar()
         {
             // Passa os dados da NFe.
             ArquivoJson = ProjetoController.ConverteObjectParaJSon(MontarDados());

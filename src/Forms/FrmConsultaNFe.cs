@@ -60,11 +60,11 @@ namespace MELREMEX.Obras.BluePrint.Forms
             this.client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             // Subscribed once here; configuring again would add a second handler and a second
             // Accept value.
-            this.OnBeforeEnviar += FrmConsultaNFE_OnBeforeEnviar;
+            this.OnBeforeEnviar += FrmConsultaNFe_OnBeforeEnviar;
 
         }
 
-        private DadosEnviar FrmConsultaNFE_OnBeforeEnviar()
+        private DadosEnviar FrmConsultaNFe_OnBeforeEnviar()
         {
 
             // MontarDados is read at send time, so the request reflects the controls as they are

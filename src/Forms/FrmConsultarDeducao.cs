@@ -45,13 +45,11 @@ namespace MELREMEX.Obras.BluePrint.Forms
             base.DoConfigure();
             // Configuração do Cabeçalho
             this.client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/xml"));
-            // The handler name is shared with the invoice form, but here it builds the deduction
-            // request.
-            this.OnBeforeEnviar += FrmConsultaNFE_OnBeforeEnviar;
+            this.OnBeforeEnviar += FrmConsultarDeducao_OnBeforeEnviar;
 
         }
 
-        private DadosEnviar FrmConsultaNFE_OnBeforeEnviar()
+        private DadosEnviar FrmConsultarDeducao_OnBeforeEnviar()
         {
 
             ArquivoJson = ProjetoController.ConverteObjectParaJSon<ConsultarDeducao>(MontarDados());

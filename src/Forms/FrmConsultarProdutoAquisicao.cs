@@ -66,8 +66,8 @@ namespace MELREMEX.Obras.BluePrint.Forms
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             // The base form calls these handlers around the request: before-send builds the
             // request, after-send stores the reply.
-            this.OnBeforeEnviar += new OnBeforeEnviarHandler(FrmEnviarNFE_OnBeforeEnviar);
-            this.OnAfterEnviar += new OnAfterEnviarHandler(FrmEnviarNFE_OnAfterEnviar);
+            this.OnBeforeEnviar += FrmConsultarProdutoAquisicao_OnBeforeEnviar;
+            this.OnAfterEnviar += FrmConsultarProdutoAquisicao_OnAfterEnviar;
         }
         #endregion
 
@@ -82,7 +82,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
         }
 
 
-        private void FrmEnviarNFE_OnAfterEnviar(string retorno, bool ok)
+        private void FrmConsultarProdutoAquisicao_OnAfterEnviar(string retorno, bool ok)
         {
             if (ok)
             {
@@ -194,7 +194,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
             }
         }
 
-        private DadosEnviar FrmEnviarNFE_OnBeforeEnviar()
+        private DadosEnviar FrmConsultarProdutoAquisicao_OnBeforeEnviar()
         {
             // The request body carries only CodigoNfe and CodigoProdutoRemessa, taken from the
             // combo box text.

@@ -139,8 +139,8 @@ namespace MELREMEX.Obras.BluePrint.Forms
             client.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
             // These handlers are attached at configuration, so building the request and storing
             // the result are driven by the base form's send cycle, not by a button on this form.
-            this.OnBeforeEnviar += FrmEnviarNFE_OnBeforeEnviar;
-            this.OnAfterEnviar += FrmEnviarNFE_OnAfterEnviar;
+            this.OnBeforeEnviar += FrmDadosNFe_OnBeforeEnviar;
+            this.OnAfterEnviar += FrmDadosNFe_OnAfterEnviar;
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
         /// is the success flag reported by the base form. It turns the response into local rows in
         /// the Danfes and Produtos tables.
         /// </summary>
-        private void FrmEnviarNFE_OnAfterEnviar(string retorno, bool ok)
+        private void FrmDadosNFe_OnAfterEnviar(string retorno, bool ok)
         {
             // When ok is false the handler returns at once and the stored invoices stay as they
             // were. A failed request therefore never clears existing rows.
@@ -848,7 +848,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
         /// <summary>
         /// This supplies the request the base form should send: URL, body and HTTP method.
         /// </summary>
-        private DadosEnviar FrmEnviarNFE_OnBeforeEnviar()
+        private DadosEnviar FrmDadosNFe_OnBeforeEnviar()
         {
             // The request body is built fresh on every send from the combo box's current text. It
             // is also kept in ArquivoJson, so the last body sent stays available on the form.

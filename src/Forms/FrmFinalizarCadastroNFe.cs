@@ -182,10 +182,10 @@ namespace MELREMEX.Obras.BluePrint.Forms {
             base.DoConfigure();
             // Asks for XML replies although the request body sent is JSON.
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/xml"));
-            OnBeforeEnviar += FrmConsultaNFE_OnBeforeEnviar;
+            OnBeforeEnviar += FrmFinalizarCadastroNFe_OnBeforeEnviar;
         }
 
-        private DadosEnviar FrmConsultaNFE_OnBeforeEnviar() {
+        private DadosEnviar FrmFinalizarCadastroNFe_OnBeforeEnviar() {
             // ArquivoJson is public and keeps the last body built, so it stays readable after the
             // send.
             ArquivoJson = ProjetoController.ConverteObjectParaJSon<FinalizarCadastro>(MontarDados());

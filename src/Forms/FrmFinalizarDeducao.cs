@@ -145,12 +145,10 @@ namespace MELREMEX.Obras.BluePrint.Forms {
             base.DoConfigure();
             // Asks for XML replies although the request body sent is JSON.
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/xml"));
-            // The handler name mirrors the query form, but this one builds the deduction finalize
-            // request.
-            OnBeforeEnviar += FrmConsultaNFE_OnBeforeEnviar;
+            OnBeforeEnviar += FrmFinalizarDeducao_OnBeforeEnviar;
         }
 
-        private DadosEnviar FrmConsultaNFE_OnBeforeEnviar() {
+        private DadosEnviar FrmFinalizarDeducao_OnBeforeEnviar() {
             // The full name Core.FinalizarDeducao keeps the payload type apart from this form,
             // which has the same simple name.
             ArquivoJson = ProjetoController.ConverteObjectParaJSon<Core.FinalizarDeducao>(MontarDados());

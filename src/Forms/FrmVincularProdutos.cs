@@ -54,14 +54,14 @@ namespace MELREMEX.Obras.BluePrint.Forms
         {
             base.DoConfigure();
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            OnBeforeEnviar += FrmEnviarNFE_OnBeforeEnviar;
+            OnBeforeEnviar += FrmVincularProdutos_OnBeforeEnviar;
         }
 
         /// <summary>
         /// Runs before each send. Returning null when serialization yields null means there is
         /// nothing to send.
         /// </summary>
-        private DadosEnviar FrmEnviarNFE_OnBeforeEnviar()
+        private DadosEnviar FrmVincularProdutos_OnBeforeEnviar()
         {
             ArquivoJson = ProjetoController.ConverteObjectParaJSon<VincularProdutos>(MontarDados());
 
