@@ -241,19 +241,13 @@ namespace MELREMEX.Obras.BluePrint.Core
         /// </summary>
         public static void SalvarDadosProjeto(DadosProjeto dados)
         {
-            var sql = @"
-            UPDATE Projeto
-            SET TokenUsuario = @TokenUsuario, TokenAplicacao = @TokenAplicacao, Certificado = @Certificado, Senha = @Senha
-        ";
+            var sql = RepositorioSQLs.SQL_UPDATE_PROJETO;
 
             if (RecuperarDadosProjeto() == null)
             {
                 // The INSERT lists no columns, so the values must follow the table's column order:
                 // TokenUsuario, TokenAplicacao, Certificado, Senha.
-                sql = @"
-            Insert Into Projeto
-            values (@TokenUsuario, @TokenAplicacao, @Certificado, @Senha)
-        ";
+                sql = RepositorioSQLs.SQL_INSERT_PROJETO;
             }
 
 
@@ -274,9 +268,7 @@ namespace MELREMEX.Obras.BluePrint.Core
         /// </summary>
         public static DadosProjeto RecuperarDadosProjeto()
         {
-            var lista = ExecuteReader<DadosProjeto>(@"
-            Select * From Projeto
-        ");
+            var lista = ExecuteReader<DadosProjeto>(RepositorioSQLs.SQL_SELECT_PROJETO);
 
             return lista.FirstOrDefault();
         }
@@ -290,10 +282,7 @@ namespace MELREMEX.Obras.BluePrint.Core
         /// </summary>
         public static List<DadosRetorno_EnvioNFE> RecuperarDadosRetornoEnvioNFE()
         {
-            var lista = ExecuteReader<DadosRetorno_EnvioNFE>(@"
-            Select Codigo_Processamento From RETORNO_ENVIONFE
-
-        ");
+            var lista = ExecuteReader<DadosRetorno_EnvioNFE>(RepositorioSQLs.SQL_SELECT_LISTA_COD_RETORNO);
 
 
 
@@ -306,19 +295,14 @@ namespace MELREMEX.Obras.BluePrint.Core
         /// </summary>
         public static List<RetornoDadosNFE> RecuperarCodigoDanfe()
         {
-            var lista = ExecuteReader<RetornoDadosNFE>(@"
-            select distinct codigo from Danfes
-
-        ");
+            var lista = ExecuteReader<RetornoDadosNFE>(RepositorioSQLs.SQL_SELECT_LISTA_CODIGO_DANFE);
 
             return lista;
         }
 
         public static List<RetornoCriarDeducao> RecuperarDeducao()
         {
-            var lista = ExecuteReader<RetornoCriarDeducao>(@"
-            Select CodigoDeducao, SitucaoDeducao From RetornoDeducao
-        ");
+            var lista = ExecuteReader<RetornoCriarDeducao>(RepositorioSQLs.SQL_SELECT_RETORNO_DEDUCAO);
 
             return lista;
         }
@@ -329,32 +313,7 @@ namespace MELREMEX.Obras.BluePrint.Core
         /// </summary>
         public static List<RetornoVinculoDisponivel> BuscarProdutoDisponivelVinculo(string CodigoNfeRemessa, string CodigoPrdRemessa)
         {
-            var lista = ExecuteReader<RetornoVinculoDisponivel>(@"
-            Select 
-                CodigoPrdRemessa  ,
-                CodigoNfeRemessa  ,
-                Codigo 			  ,
-                CodigoNfeAquisicao,
-                CodigoProduto 	  ,
-                DescricaoProduto  ,
-                NumeroNcm 		  ,
-                NumeroCst 		  ,
-                CodigoCfop	      ,			
-                DescricaoUnidade  ,			
-                ValorUnitario     ,
-                ValorTotal        ,
-                ValorBaseICMS     ,
-                ValorICMS         ,
-                ValorIPI          ,
-                ValorAliquotaICMS ,
-                ValorAliquotaIPI  ,
-                QuantidadeNfe     ,
-                QuantidadeDisponivelVinculo 
-            From RetornoVinculoDisponivel
-            Where CodigoNfeRemessa = @CodigoNfeRemessa
-            And  CodigoPrdRemessa = @CodigoPrdRemessa
-
-        ",
+            var lista = ExecuteReader<RetornoVinculoDisponivel>(RepositorioSQLs.SQL_SELECT_RETORNO_VINCULO_DISPONIVEL,
         new ProjetoController.ParameterInfo { Name = "@CodigoNfeRemessa", Type = DbType.String, Value = CodigoNfeRemessa },
         new ProjetoController.ParameterInfo { Name = "@CodigoPrdRemessa", Type = DbType.String, Value = CodigoPrdRemessa }
         );
@@ -367,10 +326,7 @@ namespace MELREMEX.Obras.BluePrint.Core
         /// </summary>
         public static List<RetornoProdutoNFE> RecuperarDadosProdutos(string codigoDanfe)
         {
-            var lista = ExecuteReader<RetornoProdutoNFE>(@"
-               select Codigo,CodigoProduto,CodigoDanfe,DescricaoProduto,NumeroNcm,NumeroCst,CodigoCfop,DescricaoUnidade,Quantidade,ValorUnitario,ValorTotal,ValorBaseICMS,ValorICMS,ValorIPI,ValorAliquotaICMS,ValorAliquotaIPI from Produtos where CodigoDanfe = @danfeSelecionada
-        
-        ",
+            var lista = ExecuteReader<RetornoProdutoNFE>(RepositorioSQLs.SQL_SELECT_LISTA_COD_PRODUTO,
         new ProjetoController.ParameterInfo { Name = "@danfeSelecionada", Type = DbType.String, Value = codigoDanfe }
         );
 
@@ -390,168 +346,38 @@ namespace MELREMEX.Obras.BluePrint.Core
             try
             {
                 //PROJETO
-                if (!TryExecuteNonQuery(@"
-            Create table Projeto
-            (
-                TokenUsuario TEXT NOT NULL,
-                TokenAplicacao TEXT NOT NULL,
-                Certificado BLOB NOT NULL,
-                Senha TEXT NOT NULL
-             )"
-            ))
+                if (!TryExecuteNonQuery(RepositorioSQLs.SQL_CREATE_TABLE_PROJETO))
                     throw new Exception("Erro ao criar tabela de projeto!");
 
                 //XML RETORNO ENVIONFE
 
 
-                if (!TryExecuteNonQuery(@"
-        CREATE TABLE Retorno_EnvioNFE (
-            Arquivo_XML          TEXT    NOT NULL,
-            Codigo_Processamento TEXT    NOT NULL
-        )"
-            ))
+                if (!TryExecuteNonQuery(RepositorioSQLs.SQL_CREATE_TABLE_RETORNO_ENVIONFE))
                     throw new Exception("Erro ao criar tabela de projeto!");
 
                 //DADOS PRODUTOS
 
 
-                if (!TryExecuteNonQuery(@"
-        create table Produtos 
-	    (
-		    Codigo varchar(100),
-		    CodigoProduto varchar(50),
-		    CodigoDanfe varchar(50),
-		    DescricaoProduto varchar (1000),
-		    NumeroNcm varchar(50),
-		    NumeroCst int,
-		    CodigoCfop int,
-		    DescricaoUnidade varchar(100),
-		    Quantidade decimal,
-		    ValorUnitario numeric (14,2),
-		    ValorTotal numeric(14,2),
-		    ValorBaseICMS numeric(14,2),
-		    ValorICMS numeric(14,2),
-		    ValorIPI numeric(14,2),
-		    ValorAliquotaICMS numeric(14,2),
-		    ValorAliquotaIPI numeric(14,2)
-	    )"
-            ))
+                if (!TryExecuteNonQuery(RepositorioSQLs.SQL_CREATE_TABLE_PRODUTOS))
                     throw new Exception("Erro ao criar tabela de projeto!");
 
                 //CABEÇALHO NOTA FISCAL
 
 
-                if (!TryExecuteNonQuery(@"
-            
-         create table Danfes
-	        (
-		        codigoProcessamento varchar(30)           , 
-		        codigo varchar(30)   				      ,	
-		        convencional bit                          , 
-		        situacao varhcar(30)                      , 
-	            classificacao varchar(30)                 , 
-                imu varchar(18)                           , 
-                codigoNfe decimal                         , 
-                numeroSerie varchar(10)                   , 
-                numeroNota varchar(50)                    , 
-                dataEmissao varchar(30)                   , 
-                tipoCirculacao varchar(20)                , 
-                naturezaOperacao varchar(100)             , 
-                protocoloAutUso varchar(150)              , 
-                dataProtocoloAutUso varchar(30)           , 
-                numeroInscEstEmissor varchar(50)          , 
-                numeroInscEstSubTribEmissor varchar(50)   , 
-                numeroDocumentoEmissor varchar(50)        ,     
-                nomeDestinatario varchar(100)             ,     
-                numeroDocumentoDestinatario varchar(50)   , 
-                logradouroDestinatario varchar(100)       , 
-                numeroEndDestinatario varchar(50)         , 
-                bairroDestinatario varchar(50)            , 
-                numeroCepDestinatario varchar(50)         , 
-                codigoCidadeDestinatario varchar(50)      , 
-                numeroInscEstDestinatario varchar(50)     , 
-                dataCirculacao varchar(30)                , 
-                valorBaseICMS numeric(14,2)               , 
-                valorICMS numeric(14,2)                   , 
-                valorBaseICMSST numeric(14,2)             , 
-                valorICMSST numeric(14,2)                 , 
-                valorTotalProdutos numeric(14,2)          , 
-                valorFrete numeric(14,2)                  , 
-                valorSeguro numeric(14,2)                 , 
-                valorDesconto numeric(14,2)               , 
-                valorOutrasDespesas numeric(14,2)         , 
-                valorTotalIPI numeric(14,2)               , 
-                valorTotalNota numeric(14,2)              , 
-                nomeTransportador Varchar(100)            , 
-                idModalidadeFrete int                     , 
-                codANTT varchar(30)                       , 
-                numeroPlacaVeiculo varchar(10)            , 
-                numeroDocumentoTransportador varchar(50)  , 
-                logradouroTransportador varchar(100)      , 
-                numeroEndTransportador varchar(50)        , 
-                bairroTransportador varchar(30)           , 
-                numeroCepTransportador varchar(30)        , 
-                numeroInscEstTransportador varchar(50)    , 
-                quantidadeTransportador varchar(30)       , 
-                especieTransportador varchar(30)          , 
-                marcaTransportador varchar(100)           , 
-                numeroTransportador varchar(30)           , 
-                pesoBruto varchar(50)                     , 
-                pesoLiquido varchar(50)                   , 
-                infoComplementar varchar(1000)            , 
-                infoComplementarFisco varchar(1000)       , 
-                numeroFatura varchar(50)                  , 
-                valorOriginalFatura numeric(14,2)         , 
-                valorDescontoFatura numeric(14,2)         , 
-                valorLiquidoFatura  numeric(14,2)         , 
-                dataCadastro varchar(30) 
-	        )        
-        "
-            ))
+                if (!TryExecuteNonQuery(RepositorioSQLs.SQL_CREATE_TABLE_DANFE))
                     throw new Exception("Erro ao criar tabela de projeto!");
 
                 //RETORNO VINCULO DISPONIVEL
 
 
 
-                if (!TryExecuteNonQuery(@"
-
-            Create Table RetornoVinculoDisponivel
-                (
-                    CodigoPrdRemessa varchar(50),
-                    CodigoNfeRemessa varchar(50),
-                    Codigo varchar(50),
-                    CodigoNfeAquisicao varchar(50),
-                    CodigoProduto varchar(50),
-                    DescricaoProduto varchar(50),
-                    NumeroNcm varchar(50),
-                    NumeroCst int,
-                    CodigoCfop	bigint,					
-                    DescricaoUnidade varchar(100),			
-                    ValorUnitario decimal,
-                    ValorTotal decimal,
-                    ValorBaseICMS decimal,
-                    ValorICMS decimal,
-                    ValorIPI decimal,
-                    ValorAliquotaICMS decimal,
-                    ValorAliquotaIPI decimal,
-                    QuantidadeNfe decimal,
-                    QuantidadeDisponivelVinculo decimal
-                )"
-            ))
+                if (!TryExecuteNonQuery(RepositorioSQLs.SQL_CREATE_TABLE_RETORNO_VINCULO_DISPONIVEL))
                     throw new Exception("Erro ao criar tabela de projeto!");
 
                 //DEDUCAO                
 
 
-                if (!TryExecuteNonQuery(@"
-            Create table RetornoDeducao
-            (
-                CodigoDeducao varchar(50),
-                SitucaoDeducao varchar(50)
-            )   
-        "
-            ))
+                if (!TryExecuteNonQuery(RepositorioSQLs.SQL_CRIAR_TABELA_RETORNO_DEDUCAO))
                     throw new Exception("Erro ao criar tabela de projeto!");
 
 

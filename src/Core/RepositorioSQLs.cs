@@ -139,10 +139,10 @@ namespace MELREMEX.Obras.BluePrint.Core
         create table Produtos 
 	    (
 		    Codigo varchar(100),
-		    CodigoProduto int,
+		    CodigoProduto varchar(50),
 		    CodigoDanfe varchar(50),
 		    DescricaoProduto varchar (1000),
-		    NumeroNcm int,
+		    NumeroNcm varchar(50),
 		    NumeroCst int,
 		    CodigoCfop int,
 		    DescricaoUnidade varchar(100),

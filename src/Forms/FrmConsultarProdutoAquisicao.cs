@@ -95,12 +95,6 @@ namespace MELREMEX.Obras.BluePrint.Forms
                 // request.
                 var dados = MontarDados();
                 var Info1 = "Deletando Registro de Retorno na Base de Dados";
-                var SQL1 = @"
-            Delete From RetornoVinculoDisponivel
-            Where CodigoNfeRemessa = @CodigoNfeRemessa
-            And CodigoPrdRemessa = @CodigoPrdRemessa 
-
-        ";
                 var Parametros1 = new ProjetoController.ParameterInfo[2]
                 {
                     new ProjetoController.ParameterInfo{ Name = "@CodigoNfeRemessa", Type = DbType.String, Value = dados.CodigoNfe},
@@ -110,61 +104,13 @@ namespace MELREMEX.Obras.BluePrint.Forms
                 // set for this shipment invoice and product pair, so a second consult does not
                 // duplicate rows. The two statements are issued separately, so a failure partway
                 // through an insert can leave the pair with fewer rows than the service returned.
-                this.ExecuteNonQuery(Info1, SQL1, Parametros1);
+                this.ExecuteNonQuery(Info1, RepositorioSQLs.SQL_DELETE_RETORNO_VINCULO_DISPONIVEL, Parametros1);
                 
                 // An empty objetos list leaves the pair with no rows, which records that nothing
                 // can be linked.
                 foreach (RetornoVinculoDisponivel item in stRetorno.objetos)
                 {
                     var Info = "Inserindo Registro de Retorno na Base de Dados";
-                    var SQL = @"
-            Insert Into RetornoVinculoDisponivel
-            (
-                CodigoPrdRemessa  ,
-                CodigoNfeRemessa  ,
-                Codigo 			  ,
-                CodigoNfeAquisicao,
-                CodigoProduto 	  ,
-                DescricaoProduto  ,
-                NumeroNcm 		  ,
-                NumeroCst 		  ,
-                CodigoCfop	      ,			
-                DescricaoUnidade  ,				
-                ValorUnitario     ,
-                ValorTotal        ,
-                ValorBaseICMS     ,
-                ValorICMS         ,
-                ValorIPI          ,
-                ValorAliquotaICMS ,
-                ValorAliquotaIPI  ,
-                QuantidadeNfe     ,
-                QuantidadeDisponivelVinculo 
-            )
-            Values
-            (
-                @CodigoPrdRemessa  ,
-                @CodigoNfeRemessa  ,
-                @Codigo 		   ,
-                @CodigoNfeAquisicao,
-                @CodigoProduto 	   ,
-                @DescricaoProduto  ,
-                @NumeroNcm 		   ,
-                @NumeroCst 		   ,
-                @CodigoCfop	       ,			
-                @DescricaoUnidade  ,		
-                @ValorUnitario     ,
-                @ValorTotal        ,
-                @ValorBaseICMS     ,
-                @ValorICMS         ,
-                @ValorIPI          ,
-                @ValorAliquotaICMS ,
-                @ValorAliquotaIPI  ,
-                @QuantidadeNfe     ,
-                @QuantidadeDisponivelVinculo
-            )
-
-
-        ";
                     // The array holds 19 parameters, one for each column in the insert; adding a
                     // column means changing the SQL, this array and its size together.
                     var Parametros = new ProjetoController.ParameterInfo[19]
@@ -189,7 +135,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
                         new ProjetoController.ParameterInfo{ Name = "@QuantidadeNfe", Type = DbType.Decimal, Value = item.QuantidadeNfe},
                         new ProjetoController.ParameterInfo{ Name = "@QuantidadeDisponivelVinculo", Type = DbType.Decimal, Value = item.QuantidadeDisponivelVinculo}
                     };
-                    this.ExecuteNonQuery(Info, SQL, Parametros);
+                    this.ExecuteNonQuery(Info, RepositorioSQLs.SQL_INSERT_RETORNO_VINCULO_DISPONIVEL, Parametros);
                 }
             }
         }

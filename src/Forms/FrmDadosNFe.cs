@@ -169,10 +169,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
                     // processing code twice leaves one row per invoice rather than duplicates. The
                     // delete runs before the insert below, so the new row is never removed by its
                     // own cleanup.
-                    ExecuteNonQuery("Deletando Registro da tabela na Base de Dados", @"
-            Delete From Danfes
-            Where codigo = @codigo
-        ",
+                    ExecuteNonQuery("Deletando Registro da tabela na Base de Dados", RepositorioSQLs.SQL_DELETE_DANFE,
                     new ProjetoController.ParameterInfo
                     {
                         Name = "@codigo",
@@ -185,10 +182,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
                     // and the product inserts further down start from an empty set for this
                     // invoice. If this delete moved after the product inserts, the fresh lines
                     // would be wiped too.
-                    ExecuteNonQuery("Deletando Registro da tabela na Base de Dados", @"
-            Delete From Produtos
-            Where CodigoDanfe = @CodigoDanfe        
-        ",
+                    ExecuteNonQuery("Deletando Registro da tabela na Base de Dados", RepositorioSQLs.SQL_DELETE_PRODUTOS,
                     new ProjetoController.ParameterInfo
                     {
                         Name = "@CodigoDanfe",
@@ -203,132 +197,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
                     // so they are stored in whatever text form the bound value produces. Money
                     // totals are bound as DbType.Decimal. idModalidadeFrete is bound as
                     // DbType.Int32.
-                    ExecuteNonQuery("Inserindo Registro de Retorno na Base de Dados", @"
-            Insert Into Danfes (
-                codigoProcessamento, 
-		        codigo,
-		        convencional, 
-		        situacao, 
-	            classificacao, 
-                imu, 
-                codigoNfe, 
-                numeroSerie, 
-                numeroNota, 
-                dataEmissao, 
-                tipoCirculacao, 
-                naturezaOperacao, 
-                protocoloAutUso, 
-                dataProtocoloAutUso, 
-                numeroInscEstEmissor, 
-                numeroInscEstSubTribEmissor, 
-                numeroDocumentoEmissor, 
-                nomeDestinatario, 
-                numeroDocumentoDestinatario, 
-                logradouroDestinatario, 
-                numeroEndDestinatario, 
-                bairroDestinatario, 
-                numeroCepDestinatario, 
-                codigoCidadeDestinatario, 
-                numeroInscEstDestinatario, 
-                dataCirculacao, 
-                valorBaseICMS, 
-                valorICMS, 
-                valorBaseICMSST, 
-                valorICMSST, 
-                valorTotalProdutos, 
-                valorFrete, 
-                valorSeguro, 
-                valorDesconto, 
-                valorOutrasDespesas, 
-                valorTotalIPI, 
-                valorTotalNota, 
-                nomeTransportador, 
-                idModalidadeFrete, 
-                codANTT, 
-                numeroPlacaVeiculo, 
-                numeroDocumentoTransportador, 
-                logradouroTransportador, 
-                numeroEndTransportador, 
-                bairroTransportador, 
-                numeroCepTransportador, 
-                numeroInscEstTransportador, 
-                quantidadeTransportador, 
-                especieTransportador, 
-                marcaTransportador, 
-                numeroTransportador, 
-                pesoBruto, 
-                pesoLiquido, 
-                infoComplementar, 
-                infoComplementarFisco, 
-                numeroFatura, 
-                valorOriginalFatura, 
-                valorDescontoFatura, 
-                valorLiquidoFatura, 
-                dataCadastro
-            )
-        values
-        (
-                @codigoProcessamento, 
-		        @codigo,
-		        @convencional, 
-		        @situacao, 
-	            @classificacao, 
-                @imu, 
-                @codigoNfe, 
-                @numeroSerie, 
-                @numeroNota, 
-                @dataEmissao, 
-                @tipoCirculacao, 
-                @naturezaOperacao, 
-                @protocoloAutUso, 
-                @dataProtocoloAutUso, 
-                @numeroInscEstEmissor, 
-                @numeroInscEstSubTribEmissor, 
-                @numeroDocumentoEmissor, 
-                @nomeDestinatario, 
-                @numeroDocumentoDestinatario, 
-                @logradouroDestinatario, 
-                @numeroEndDestinatario, 
-                @bairroDestinatario, 
-                @numeroCepDestinatario, 
-                @codigoCidadeDestinatario, 
-                @numeroInscEstDestinatario, 
-                @dataCirculacao, 
-                @valorBaseICMS, 
-                @valorICMS, 
-                @valorBaseICMSST, 
-                @valorICMSST, 
-                @valorTotalProdutos, 
-                @valorFrete, 
-                @valorSeguro, 
-                @valorDesconto, 
-                @valorOutrasDespesas, 
-                @valorTotalIPI, 
-                @valorTotalNota, 
-                @nomeTransportador, 
-                @idModalidadeFrete, 
-                @codANTT, 
-                @numeroPlacaVeiculo, 
-                @numeroDocumentoTransportador, 
-                @logradouroTransportador, 
-                @numeroEndTransportador, 
-                @bairroTransportador, 
-                @numeroCepTransportador, 
-                @numeroInscEstTransportador, 
-                @quantidadeTransportador, 
-                @especieTransportador, 
-                @marcaTransportador, 
-                @numeroTransportador, 
-                @pesoBruto, 
-                @pesoLiquido, 
-                @infoComplementar, 
-                @infoComplementarFisco, 
-                @numeroFatura, 
-                @valorOriginalFatura, 
-                @valorDescontoFatura, 
-                @valorLiquidoFatura, 
-                @dataCadastro   
-        )",
+                    ExecuteNonQuery("Inserindo Registro de Retorno na Base de Dados", RepositorioSQLs.SQL_INSERT_RETORNO_DANFE,
                      new ProjetoController.ParameterInfo
                      {
                          Name = "@codigoProcessamento",
@@ -701,44 +570,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
                         // placeholders and parameter names must match one to one. CodigoProduto
                         // and NumeroNcm are bound as text, NumeroCst and CodigoCfop as
                         // DbType.Int32, and the monetary and rate fields as DbType.Decimal.
-                        ExecuteNonQuery("Inserindo Registro de Retorno na Base de Dados", @"
-        Insert Into Produtos (
-            Codigo,
-		    CodigoProduto,
-		    CodigoDanfe,
-		    DescricaoProduto,
-		    NumeroNcm,
-		    NumeroCst,
-		    CodigoCfop,
-		    DescricaoUnidade,
-		    Quantidade,
-		    ValorUnitario,
-		    ValorTotal,
-		    ValorBaseICMS,
-		    ValorICMS,
-		    ValorIPI,
-		    ValorAliquotaICMS,
-		    ValorAliquotaIPI
-        )
-        values
-        (
-            @Codigo,
-	        @CodigoProduto,
-	        @CodigoDanfe,
-	        @DescricaoProduto,
-	        @NumeroNcm,
-	        @NumeroCst,
-	        @CodigoCfop,
-	        @DescricaoUnidade,
-	        @Quantidade,
-	        @ValorUnitario,
-	        @ValorTotal,
-	        @ValorBaseICMS,
-	        @ValorICMS,
-	        @ValorIPI,
-	        @ValorAliquotaICMS,
-	        @ValorAliquotaIPI
-        )",
+                        ExecuteNonQuery("Inserindo Registro de Retorno na Base de Dados", RepositorioSQLs.SQL_INSERT_RETORNO_PRODUTOS,
                         new ProjetoController.ParameterInfo
                         {
                             Name = "@Codigo",

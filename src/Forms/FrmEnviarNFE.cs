@@ -184,10 +184,7 @@ namespace MELREMEX.Obras.BluePrint.Forms {
                     return;
                 // The text stored is the one that was sent, even if the file changed since.
                 var xml = XmlEnviado;
-                ExecuteNonQuery("Inserindo Codigo de Retorno na Base de Dados", @"
-            Insert Into RETORNO_ENVIONFE (Arquivo_XML,Codigo_Processamento)
-            values (@Arquivo_XML, @Codigo_Processamento)
-        ",
+                ExecuteNonQuery("Inserindo Codigo de Retorno na Base de Dados", RepositorioSQLs.SQL_INSERT_RETORNO_ENVIONFE,
                     new ParameterInfo {
                         Name = "@Arquivo_XML",
                         Type = DbType.String,
