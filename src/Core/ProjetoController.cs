@@ -56,8 +56,7 @@ namespace MELREMEX.Obras.BluePrint.Core
         {
             try
             {
-                string teste = JsonConvert.SerializeObject(obj);
-                return teste;
+                return JsonConvert.SerializeObject(obj);
             }
             catch (Exception)
             {
@@ -282,12 +281,7 @@ namespace MELREMEX.Obras.BluePrint.Core
         /// </summary>
         public static List<DadosRetorno_EnvioNFE> RecuperarDadosRetornoEnvioNFE()
         {
-            var lista = ExecuteReader<DadosRetorno_EnvioNFE>(RepositorioSQLs.SQL_SELECT_LISTA_COD_RETORNO);
-
-
-
-
-            return lista;
+            return ExecuteReader<DadosRetorno_EnvioNFE>(RepositorioSQLs.SQL_SELECT_LISTA_COD_RETORNO);
         }
 
         /// <summary>
@@ -295,16 +289,12 @@ namespace MELREMEX.Obras.BluePrint.Core
         /// </summary>
         public static List<RetornoDadosNFE> RecuperarCodigoDanfe()
         {
-            var lista = ExecuteReader<RetornoDadosNFE>(RepositorioSQLs.SQL_SELECT_LISTA_CODIGO_DANFE);
-
-            return lista;
+            return ExecuteReader<RetornoDadosNFE>(RepositorioSQLs.SQL_SELECT_LISTA_CODIGO_DANFE);
         }
 
         public static List<RetornoCriarDeducao> RecuperarDeducao()
         {
-            var lista = ExecuteReader<RetornoCriarDeducao>(RepositorioSQLs.SQL_SELECT_RETORNO_DEDUCAO);
-
-            return lista;
+            return ExecuteReader<RetornoCriarDeducao>(RepositorioSQLs.SQL_SELECT_RETORNO_DEDUCAO);
         }
 
         /// <summary>
@@ -313,12 +303,10 @@ namespace MELREMEX.Obras.BluePrint.Core
         /// </summary>
         public static List<RetornoVinculoDisponivel> BuscarProdutoDisponivelVinculo(string CodigoNfeRemessa, string CodigoPrdRemessa)
         {
-            var lista = ExecuteReader<RetornoVinculoDisponivel>(RepositorioSQLs.SQL_SELECT_RETORNO_VINCULO_DISPONIVEL,
+            return ExecuteReader<RetornoVinculoDisponivel>(RepositorioSQLs.SQL_SELECT_RETORNO_VINCULO_DISPONIVEL,
         new ProjetoController.ParameterInfo { Name = "@CodigoNfeRemessa", Type = DbType.String, Value = CodigoNfeRemessa },
         new ProjetoController.ParameterInfo { Name = "@CodigoPrdRemessa", Type = DbType.String, Value = CodigoPrdRemessa }
         );
-
-            return lista;
         }
 
         /// <summary>
@@ -326,11 +314,9 @@ namespace MELREMEX.Obras.BluePrint.Core
         /// </summary>
         public static List<RetornoProdutoNFE> RecuperarDadosProdutos(string codigoDanfe)
         {
-            var lista = ExecuteReader<RetornoProdutoNFE>(RepositorioSQLs.SQL_SELECT_LISTA_COD_PRODUTO,
+            return ExecuteReader<RetornoProdutoNFE>(RepositorioSQLs.SQL_SELECT_LISTA_COD_PRODUTO,
         new ProjetoController.ParameterInfo { Name = "@danfeSelecionada", Type = DbType.String, Value = codigoDanfe }
         );
-
-            return lista;
         }
 
         #endregion
@@ -430,7 +416,7 @@ namespace MELREMEX.Obras.BluePrint.Core
         /// <summary>
         /// Rolls back if a transaction is active and always clears it.
         /// </summary>
-        public static void DoRoolBack()
+        public static void DoRollBack()
         {
             if (InTransaction)
             {

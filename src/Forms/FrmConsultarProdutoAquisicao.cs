@@ -73,7 +73,6 @@ namespace MELREMEX.Obras.BluePrint.Forms
 
         #region Variáveis
         private string ArquivoJson = null;
-        private List<DadosRetorno_EnvioNFE> objetos;
         #endregion
 
         public FrmConsultarProdutoAquisicao()

@@ -158,7 +158,7 @@ namespace MELREMEX.Obras.BluePrint.Forms {
 <p>Sub-Tipo: <i>RetornoReceberArquivoNFe</i></p>
 <ul>
 <li><b>codigoProcessamento</b> <i>[String]</i> : Código do processamento de carga da NFe. (opcional)</li>
-</ul>"; ;
+</ul>";
         }
 
         protected override void DoConfigure() {
@@ -183,12 +183,11 @@ namespace MELREMEX.Obras.BluePrint.Forms {
                 if (retornoEnvio == null)
                     return;
                 // The text stored is the one that was sent, even if the file changed since.
-                var xml = XmlEnviado;
                 ExecuteNonQuery("Inserindo Codigo de Retorno na Base de Dados", RepositorioSQLs.SQL_INSERT_RETORNO_ENVIONFE,
                     new ParameterInfo {
                         Name = "@Arquivo_XML",
                         Type = DbType.String,
-                        Value = xml
+                        Value = XmlEnviado
                     },
                    new ParameterInfo {
                        Name = "@Codigo_Processamento",

@@ -16,7 +16,6 @@ namespace MELREMEX.Obras.BluePrint.Forms
     public partial class FrmVincularProdutos : FrmBaseMethod
     {
         string ArquivoJson;
-        List<DadosRetorno_EnvioNFE> objetos;
         /// <summary>
         /// Backing list of the grid. One shipment product can appear in several entries, one per
         /// link, since adding creates a new entry with the same shipment code.

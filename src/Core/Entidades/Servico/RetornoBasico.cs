@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.Remoting.Metadata.W3cXsd2001;
 
 namespace MELREMEX.Obras.BluePrint.Core.Entidades.Servico
 {
