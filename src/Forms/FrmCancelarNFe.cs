@@ -93,7 +93,7 @@ namespace MELREMEX.Obras.BluePrint.Forms
                     Method = MethodType.POST
                 };
             }
-            else { return null; };
+            else { return null; }
         }
         #endregion
 

@@ -133,8 +133,8 @@ namespace MELREMEX.Obras.BluePrint.Tests
         }
 
         /// <summary>
-        /// Job 8 as FrmConsultarProdutoAquisicao does it, for the first product of the shipping
-        /// invoice.
+        /// The acquisition product query as FrmConsultarProdutoAquisicao does it, for the first
+        /// product of the shipping invoice.
         /// </summary>
         static void ConsultarProdutosAquisicao()
         {

@@ -11,7 +11,7 @@ using Xunit;
 namespace MELREMEX.Obras.BluePrint.Tests
 {
     /// <summary>
-    /// The project jobs of the main window: Novo, Abrir, Propriedades and Sair.
+    /// The project actions of the main window: Novo, Abrir, Propriedades and Sair.
     /// </summary>
     public class TestesProjeto : Ambiente
     {

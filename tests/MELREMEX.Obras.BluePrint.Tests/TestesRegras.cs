@@ -11,7 +11,7 @@ using Xunit;
 namespace MELREMEX.Obras.BluePrint.Tests
 {
     /// <summary>
-    /// The rules that the jobs rest on: the method screens' frame and send cycle, and the
+    /// The rules that the screens rest on: the method screens' frame and send cycle, and the
     /// conversions between the project file and the entities.
     /// </summary>
     public class TestesRegras : Ambiente
