@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
@@ -7,7 +6,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using Newtonsoft.Json;
 using MELREMEX.Obras.BluePrint.Core;
-using MELREMEX.Obras.BluePrint.Core.Entidades;
 using MELREMEX.Obras.BluePrint.Forms.Base;
 using MELREMEX.Obras.BluePrint.Core.Entidades.Servico;
 

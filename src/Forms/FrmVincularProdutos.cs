@@ -1,5 +1,4 @@
 using MELREMEX.Obras.BluePrint.Core;
-using MELREMEX.Obras.BluePrint.Core.Entidades;
 using MELREMEX.Obras.BluePrint.Core.Entidades.Servico;
 using MELREMEX.Obras.BluePrint.Forms.Base;
 using System;
